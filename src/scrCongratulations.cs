@@ -12,7 +12,7 @@ public class scrCongratulations : MonoBehaviour
     public GameObject imagemGameOver;
     public GameObject telaUI;
     public Animator animGameOver;
-    public bool jogoEncerrado = true;
+    public bool jogoEncerrado = false;
     void Awake()
     {
         mainCamera.SetActive(true);

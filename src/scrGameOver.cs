@@ -11,7 +11,7 @@ public class scrGameOver : MonoBehaviour
     public GameObject imagemGameOver;
     public GameObject telaUI;
     public Animator animGameOver;
-    public bool jogoEncerrado = true;
+    public bool jogoEncerrado = false;
 
     void Awake()
     {

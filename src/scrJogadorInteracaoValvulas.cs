@@ -154,10 +154,9 @@ public class scrJogadorInteracaoValvulas : MonoBehaviour
         if (colidindoGerador == true && Apertou == true && scriptValvula1.numeroAtual == scriptValvula1.numeroCorreto && scriptValvula2.numeroAtual == scriptValvula2.numeroCorreto && scriptValvula3.numeroAtual == scriptValvula3.numeroCorreto)
         {
             scriptGerador.LigadoDesligado = true;
-            // monstroLigado is never set here, so each press at the generator re-activates the
-            // monster and refires its enter trigger.
             if (monstroLigado == false)
             {
+                monstroLigado = true;
                 Monstro.SetActive(true);
                 animMonstro.SetTrigger("MonsterEnter");
             }

@@ -66,6 +66,7 @@ public class scrMissões : MonoBehaviour
     {
         if(capsulaComEnergia && capsulaDesbloqueada && capsulaComOxigenio)
         {
+            scriptCongratulations.jogoEncerrado = true;
             scriptCongratulations.Congratulations();
         }
         else if(capsulaComEnergia && capsulaDesbloqueada)

@@ -149,6 +149,7 @@ public class scrMonstro : MonoBehaviour
         }
         else
         {
+            scriptGameOver.jogoEncerrado = true;
             scriptGameOver.GameOver();
         }
     }
