@@ -169,7 +169,7 @@ public static class Scenes
         Box(Obj("Fumaca", 13, Floor(41), "Fumaca"), 3, 4, true);
         GameObject gerador = Trigger("Gerador", 41, 18, "Gerador");
         AudioSource audioGerador = gerador.AddComponent<AudioSource>();
-        audioGerador.playOnAwake = true;
+        audioGerador.playOnAwake = audioGerador.loop = true;
         audioGerador.length = 2;
         audioGerador.enabled = false;
         scrGerador scriptGerador = gerador.AddComponent<scrGerador>();
@@ -360,7 +360,8 @@ public static class Scenes
             GameObject filmadora = new[] { camera.gameObject, cameraPause, cameraFim, filmadoraComputadores }.FirstOrDefault(c => c.activeSelf);
             string linha = $"room {scriptJogador.qualSalaPlayer} x {F(p.x)} y {F(p.y)} facing {(scriptJogador.olhandoDireita ? "right" : "left")}"
                 + $" stamina {scriptJogador.staminaAtual.ToString("F0", CultureInfo.InvariantCulture)} flash {contadorFlash.text}"
-                + $" camera {filmadora?.name} {F(filmadora?.transform.position.x ?? 0)} | \"{textoAjuda.text}\" alpha {F(textoAjuda.color.a)}";
+                + $" camera {filmadora?.name} {F(filmadora?.transform.position.x ?? 0)} dark {(escuridaoPresa.activeSelf ? "held" : "free")}"
+                + $" | \"{textoAjuda.text}\" alpha {F(textoAjuda.color.a)}";
             if (!jogador.GetComponent<SpriteRenderer>().enabled)
             {
                 linha += " | hidden";
@@ -372,6 +373,15 @@ public static class Scenes
             if (telaFim.activeSelf)
             {
                 linha += animFim.GetBool("ganhou") ? " | CONGRATULATIONS" : " | GAME OVER";
+            }
+            if (scriptJogador.qualSalaPlayer == 41)
+            {
+                linha += " | valves " + string.Join(" ", valvulas.Select(v => v.numeroAtual)) + " lights " + string.Join(" ", luzes.Select(l => l.GetInteger("indiceAnim")))
+                    + (GameObject.FindWithTag("Fumaca") != null ? " smoke" : "") + $" fog y {F(nevoa.transform.position.y)}";
+            }
+            if (GameObject.FindWithTag("TanqueOxigenio") != null)
+            {
+                linha += $" | tank x {F(tanqueOxigenio.transform.position.x)} y {F(tanqueOxigenio.transform.position.y)}" + (tanque.TanquePickado ? " carried" : "");
             }
             if (monstro.activeSelf)
             {

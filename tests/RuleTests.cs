@@ -171,6 +171,8 @@ public class RuleTests
         Assert.False(som.isPlaying);
         Put(41, 18);
         Assert.True(som.isPlaying);
+        Keys(150);
+        Assert.True(som.isPlaying);
     }
 
     [Fact]

@@ -26,11 +26,11 @@ namespace UnityEngine
 
     /// <summary>
     /// Plays nothing aloud: a sound is playing while enabled, its object active and its length not
-    /// run out.
+    /// run out; a looping one starts over each time its length runs out.
     /// </summary>
     public class AudioSource : Behaviour
     {
-        public bool playOnAwake;
+        public bool playOnAwake, loop;
         /// <summary>
         /// Seconds of the clip this source stands for.
         /// </summary>
