@@ -166,7 +166,8 @@ public static class Scenes
         }
         Trigger("Alavanca", 41, 8, "Alavanca");
         scrMensagemFumaca avisoFumaca = Trigger("AvisoFumaca", 41, 10).AddComponent<scrMensagemFumaca>();
-        Box(Obj("Fumaca", 13, Floor(41), "Fumaca"), 3, 4, true);
+        GameObject fumaca = Obj("Fumaca", 13, Floor(41), "Fumaca");
+        Box(fumaca, 3, 4, true);
         GameObject gerador = Trigger("Gerador", 41, 18, "Gerador");
         AudioSource audioGerador = gerador.AddComponent<AudioSource>();
         audioGerador.playOnAwake = audioGerador.loop = true;
@@ -377,9 +378,9 @@ public static class Scenes
             if (scriptJogador.qualSalaPlayer == 41)
             {
                 linha += " | valves " + string.Join(" ", valvulas.Select(v => v.numeroAtual)) + " lights " + string.Join(" ", luzes.Select(l => l.GetInteger("indiceAnim")))
-                    + (GameObject.FindWithTag("Fumaca") != null ? " smoke" : "") + $" fog y {F(nevoa.transform.position.y)}";
+                    + (GameObject.FindWithTag("Fumaca") == fumaca ? " smoke" : "") + $" fog y {F(nevoa.transform.position.y)}";
             }
-            if (GameObject.FindWithTag("TanqueOxigenio") != null)
+            if (GameObject.FindWithTag("TanqueOxigenio") == tanqueOxigenio)
             {
                 linha += $" | tank x {F(tanqueOxigenio.transform.position.x)} y {F(tanqueOxigenio.transform.position.y)}" + (tanque.TanquePickado ? " carried" : "");
             }
