@@ -26,10 +26,8 @@ public class scrCápsulaFuncionando : MonoBehaviour
         }
     }
 
-    private void OnTriggerStay2D(Collider2D collision)
+    private void Update()
     {
-        // GetKeyDown inside OnTriggerStay2D only sees the press on frames where physics steps, so
-        // a press can be missed at high frame rates.
         if (naCapsula && Input.GetKeyDown(KeyCode.UpArrow))
         {
             if(scriptTanqueOxigenio.TanquePickado)

@@ -8,10 +8,8 @@ public class scrCápsulasQuebradas : MonoBehaviour
     public scrMissões scriptMissoes;
     private bool naCapsula;
 
-    private void OnTriggerStay2D(Collider2D collision)
+    private void Update()
     {
-        // Input read in the physics callback; a press on a frame without a physics step is not
-        // seen.
         if (naCapsula && Input.GetKeyDown(KeyCode.UpArrow))
         {
             scriptMissoes.CapsulaQuebrada();

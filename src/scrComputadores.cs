@@ -44,7 +44,7 @@ public class scrComputadores : MonoBehaviour
             
         }
 
-        if (pegandosenha && Input.GetKeyDown(KeyCode.DownArrow))
+        if (pegandosenha && filmadoraComputadores.activeSelf && Input.GetKeyDown(KeyCode.DownArrow))
         {
             filmadoraPrincipal.SetActive(true);
             status.SetActive(true);

@@ -55,8 +55,6 @@ public class scrJogador : MonoBehaviour
 
     void FixedUpdate() //Chamado a cada passo fixo da física
     {
-        ControladorFlash(); //Chama o controlador de flash
-
         // Clamp runs before spending, so external refills that overshoot are cut back each physics
         // step.
         if (staminaAtual > staminaMaxima) //Faz com que ele parre de aumentar a barra de corrida caso a stamina esteja cheia
@@ -64,8 +62,7 @@ public class scrJogador : MonoBehaviour
             staminaAtual = staminaMaxima;
         }
 
-        // Footstep sound follows raw input, so it plays even while the player is locked.
-        if (eixoX != 0) //Caso o eixoX seja diferente de 0
+        if (eixoX != 0 && travaPlayer == false) //Caso o eixoX seja diferente de 0 e o player NÃO esteja travado
         {
              if (!audioAndando.isPlaying) //Caso o som NÃO esteja tocando
             {
@@ -112,6 +109,11 @@ public class scrJogador : MonoBehaviour
     {
         eixoX = Input.GetAxisRaw("Horizontal"); //Eixo X: Teclas configuradas
 
+        if (Time.timeScale > 0) //Só controla o flash com o jogo rodando (fora da pausa)
+        {
+            ControladorFlash(); //Chama o controlador de flash
+        }
+
         // Inside a cabinet the player must not flip, or the hidden sprite and darkness would face
         // the wrong way on exit.
         if (dentroDoArmario == false)
@@ -132,7 +134,7 @@ public class scrJogador : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs from FixedUpdate, so a Q press on a frame without a physics step can be missed.
+    /// Runs from Update, so a Q press is seen on every frame.
     /// </summary>
     public void ControladorFlash() //Faz o controle de quando o flash vai ser usado ou não, e começa o tempo de cooldown
     {
@@ -143,9 +145,7 @@ public class scrJogador : MonoBehaviour
             if (tempoCooldownRestante <= 0)
             {
                 usouFlash = false;
-                // Resets to a fixed 1 rather than tempoCooldownFlash, so the inspector value only
-                // affects the first cooldown.
-                tempoCooldownRestante = 1f;
+                tempoCooldownRestante = tempoCooldownFlash;
             }
         }
         else //No caso do player ainda não ter usado o flash, caso ele aperte a tecla Q
@@ -187,10 +187,8 @@ public class scrJogador : MonoBehaviour
             {
             // Facing left, the hit area is mirrored by the rotation so it points the same way as
             // the player.
-            Instantiate(colliderFlash, new Vector2(transform.position.x - 2.11f, transform.position.y - 0.15f), Quaternion.Euler(180f, 0f, 180f));
-            // This changes the scale of the prefab asset itself, so it affects every later spawn,
-            // including ones facing right.
-            colliderFlash.transform.localScale = new Vector3(transform.localScale.x * -1, transform.localScale.y, transform.localScale.z);
+            GameObject flash = Instantiate(colliderFlash, new Vector2(transform.position.x - 2.11f, transform.position.y - 0.15f), Quaternion.Euler(180f, 0f, 180f));
+            flash.transform.localScale = new Vector3(transform.localScale.x * -1, transform.localScale.y, transform.localScale.z);
             } 
             SpawnFlashSound();
         }

@@ -19,10 +19,13 @@ public class scrJogadorTanqueOxigenio : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Dropou keeps its last value while on a ladder, since it is only refreshed off ladders.
         if(scriptEscada1.naEscada == false && scriptEscada2.naEscada == false)
         {
             Dropou = Input.GetKeyDown(KeyCode.DownArrow);
+        }
+        else
+        {
+            Dropou = false;
         }
         Apertou = Input.GetKeyDown(KeyCode.UpArrow);
         // Pickup and drop share a frame check; pressing both keys in one frame leaves the tank

@@ -5,6 +5,7 @@ public class scrMaquinaPasseLab : MonoBehaviour
     Animator animMaquinaPasseLab;
 
     public scrMissões scriptMissoes;
+    private bool naMaquina;
 
     // Start is called before the first frame update
     void Start()
@@ -12,15 +13,30 @@ public class scrMaquinaPasseLab : MonoBehaviour
         animMaquinaPasseLab = GetComponent<Animator>();
     }
     /// <summary>
-    /// Uses the lab pass only while the player stands in the trigger; GetKeyDown inside a physics
-    /// callback can miss presses between physics steps.
+    /// Uses the lab pass only while the player stands in the trigger.
     /// </summary>
-    void OnTriggerStay2D(Collider2D collision)
+    void Update()
     {
-        if (Input.GetKeyDown(KeyCode.UpArrow) == true && scriptMissoes.pegouPasseLab == true)
+        if (naMaquina && Input.GetKeyDown(KeyCode.UpArrow) == true && scriptMissoes.pegouPasseLab == true)
         {
                 scriptMissoes.destrancouPortaLab = true;
                 animMaquinaPasseLab.SetBool("UsouPasse", true);
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.gameObject.tag == "Player")
+        {
+            naMaquina = true;
+        }
+    }
+
+    void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.gameObject.tag == "Player")
+        {
+            naMaquina = false;
         }
     }
 }

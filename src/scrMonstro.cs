@@ -42,7 +42,7 @@ public class scrMonstro : MonoBehaviour
     public float timerMonstro = 2f;
     int indiceGrades;
     int indiceGradeEncontrada;
-    bool naoViraPorra;
+    bool naoViraPorra = true;
     float rangeAttack;
     float rangeVisao;
 

@@ -14,18 +14,15 @@ public class scrNevoa : MonoBehaviour
     {
         if (scriptJogador.qualSalaPlayer == 41)
         {
-            // limiteCima is below limiteBaixo, so with y at most -24 it rises and with y at least
-            // -26 it falls; between them the first test wins and it keeps rising.
-            if (transform.position.y <= limiteCima)
+            if (transform.position.y <= limiteBaixo)
             {
                 direcao = 1;
             }
-            else if (transform.position.y >= limiteBaixo)
+            else if (transform.position.y >= limiteCima)
             {
                 direcao = -1;
             }
-            // Step is per frame, not scaled by deltaTime, so speed depends on frame rate.
-            transform.position = new Vector2(transform.position.x, transform.position.y + velocidade * direcao);
+            transform.position = new Vector2(transform.position.x, transform.position.y + velocidade * direcao * Time.deltaTime);
         }
         else
         {

@@ -281,8 +281,10 @@ public class JobTests
         Put(13, X("TanqueOxigenio"));
         Press(UpArrow);
         Put(42, 45);
+        Keys(1);
         Press(UpArrow);
         Assert.True(Missoes.capsulaComOxigenio);
+        Assert.DoesNotContain("cápsula", Ajuda);
         Assert.Empty(Object.FindObjectsOfType<scrTanqueOxigenio>());
     }
 
@@ -298,10 +300,9 @@ public class JobTests
         Put(13, 68);
         Press(UpArrow);
         Put(42, 45);
-        // The first Up puts the tank in; the player's script, still touching it, picks it up again
-        // for that frame, so the second Up puts it in once more and the third one escapes.
+        // The first Up puts the tank in, the second one escapes.
         Press(UpArrow);
-        Press(UpArrow);
+        Assert.False(O("TelaFim").activeSelf);
         Press(UpArrow);
         Assert.True(O("TelaFim").activeSelf);
         Assert.True(S<Animator>("ImagemFim").GetBool("ganhou"));
@@ -383,9 +384,13 @@ public class JobTests
         LoadMain();
         Transform nevoa = O("Nevoa").transform;
         Put(41, 18);
+        Keys(100);
+        Assert.InRange(nevoa.position.y, -26f, -24.01f);
+        Press(Return);
         float y = nevoa.position.y;
-        Keys(1);
-        Assert.NotEqual(y, nevoa.position.y);
+        Keys(10);
+        Assert.Equal(y, nevoa.position.y);
+        Press(Return);
         Put(11, 0);
         Keys(3);
         Assert.Equal((4.1574f, -24f), (nevoa.position.x, nevoa.position.y));
