@@ -134,7 +134,7 @@ public class scrJogador : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs from Update, so a Q press is seen on every frame.
+    /// Runs from Update while time runs, so a Q press is seen on every frame outside the pause.
     /// </summary>
     public void ControladorFlash() //Faz o controle de quando o flash vai ser usado ou não, e começa o tempo de cooldown
     {
