@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Game-over screen, the same layout as the win screen but with the animator flag "ganhou" false.
@@ -28,7 +29,7 @@ public class scrGameOver : MonoBehaviour
         // Return reloads scene index 1 and clears the pause from GameOver.
         if (jogoEncerrado && Input.GetKeyDown(KeyCode.Return)) 
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(1, UnityEngine.SceneManagement.LoadSceneMode.Single);
+            SceneManager.LoadScene(1, LoadSceneMode.Single);
             // timeScale persists across scene loads and must be reset.
             Time.timeScale = 1;
             // Keeps Return from reloading again on this instance.
