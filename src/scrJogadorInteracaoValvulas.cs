@@ -64,8 +64,7 @@ public class scrJogadorInteracaoValvulas : MonoBehaviour
         if (Apertou && colidindoValvula1 == true && scriptGerador.LigadoDesligado == false)
         {
             animValvula1.SetInteger("indiceAnim", 1);
-            // The count only goes up; nothing here wraps it, so passing the correct value needs a
-            // lever pull to reset to zero.
+            // The count only goes up here; scrValvula wraps it back to 0 once it passes 5.
             scriptValvula1.numeroAtual++;
             Debug.Log(scriptValvula1.numeroAtual);
             if (scriptValvula1.numeroAtual == scriptValvula1.numeroCorreto)
